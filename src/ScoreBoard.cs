@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class ScoreBoard : MonoBehaviour {
+  /// <summary>
+  /// No code shown reads this field.
+  /// </summary>
+  public string pos;
+
+  void Start () {
+  }
+}
