@@ -5,7 +5,8 @@ public class MatchController : MonoBehaviour {
 
   /// <summary>
   /// Counts the round that ended: a goal scores 100 points, anything else is a miss. The next round
-  /// reloads the level; after the third miss the score is banked and reported once.
+  /// reloads the level; after the third miss the score is banked and reported, once, since a game
+  /// that is over counts no more rounds.
   /// </summary>
   public static void NextRound() {
     if (isGameOver) return;
@@ -28,10 +29,8 @@ public class MatchController : MonoBehaviour {
     GameController.totalPoints += session.score;
     GameController.Persist();
 
-    if (!session.scoreSubmitted) {
-      string leaderboard = session.gameMode == "free" ? OpenFeintController.FreeLeaderboard : OpenFeintController.PenaltyLeaderboard;
-      OpenFeintController.ReportScore(session.score, leaderboard);
-      session.scoreSubmitted = true;
-    }
+    string leaderboard = session.gameMode == "free" ? OpenFeintController.FreeLeaderboard : OpenFeintController.PenaltyLeaderboard;
+    OpenFeintController.ReportScore(session.score, leaderboard);
+    session.scoreSubmitted = true;
   }
 }
