@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class ScoreBoard : MonoBehaviour {
   /// <summary>
-  /// No code shown reads this field.
+  /// Nothing reads this field.
   /// </summary>
   public string pos;
 
