@@ -2,8 +2,6 @@ using System.Collections;
 using UnityEngine;
 
 public class Post : MonoBehaviour {
-  public Post() {}
-  
   void OnCollisionEnter(Collision collision) {
     // Find returns null when there is no PostSound object, and GetComponent would then throw.
     AudioSource sound = GameObject.Find("PostSound").GetComponent<AudioSource>();
